@@ -1,0 +1,38 @@
+using Microsoft.Win32;
+using System.Collections.Generic;
+
+namespace TweakAPI.Info
+{
+    /// <summary>
+    /// Reads the display names of installed audio and video drivers listed under the drivers.desc
+    /// registry key.
+    /// </summary>
+    public static class Audio
+    {
+        public static string[] EnumerateCodecs()
+        {
+            List<string> codecs = new List<string>();
+
+            RegistryKey key =
+                Registry.LocalMachine.OpenSubKey(
+                    @"SOFTWARE\Microsoft\Windows NT\CurrentVersion\drivers.desc",
+                    RegistryKeyPermissionCheck.ReadSubTree);
+
+            // OpenSubKey returns null when the key is absent, so this line throws in that case.
+            string[] subKeys = key.GetValueNames();
+            string keyVals = "";
+
+            if (subKeys != null)
+            {
+                foreach (string subKey in subKeys)
+                {
+                    // Values with no data become the text "null" rather than being skipped.
+                    keyVals = key.GetValue(subKey, "null").ToString();
+                    codecs.Add(keyVals);
+                }
+            }
+
+            return codecs.ToArray();
+        }
+    }
+}
