@@ -82,9 +82,7 @@ namespace TweakAPI.Info
                 catch { }
                 try
                 {
-                    // The key used here is "IsReplaceable", unlike the other flags, which drop the
-                    // "Is" prefix.
-                    board.IsReplaceable = bool.Parse(obj["IsReplaceable"].ToString());
+                    board.IsReplaceable = bool.Parse(obj["Replaceable"].ToString());
                 }
                 catch { }
                 try

@@ -1,0 +1,8 @@
+namespace TweakAPI.Helper
+{
+    public enum Architecture
+    {
+        x86,
+        x64
+    }
+}

@@ -1,0 +1,10 @@
+namespace TweakAPI.Helper
+{
+    public enum BootMode
+    {
+        Normal,
+        FailSafe,
+        FailSafeNetwork,
+        Unknown
+    }
+}

@@ -1,0 +1,10 @@
+namespace TweakAPI.Helper
+{
+    public enum PowerLineStatus
+    {
+        Unknown,
+        IsBeingCharged,
+        Online,
+        Offline
+    }
+}
