@@ -18,8 +18,8 @@ namespace TweakAPI.Info
                     @"SOFTWARE\Microsoft\Windows NT\CurrentVersion\drivers.desc",
                     RegistryKeyPermissionCheck.ReadSubTree);
 
-            // OpenSubKey returns null when the key is absent, so this line throws in that case.
-            string[] subKeys = key.GetValueNames();
+            // OpenSubKey returns null when the key is absent, and then the list stays empty.
+            string[] subKeys = key?.GetValueNames();
             string keyVals = "";
 
             if (subKeys != null)
@@ -32,6 +32,7 @@ namespace TweakAPI.Info
                 }
             }
 
+            key?.Close();
             return codecs.ToArray();
         }
     }

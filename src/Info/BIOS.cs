@@ -33,12 +33,14 @@ namespace TweakAPI.Info
         {
             get
             {
-                RegistryKey key =
+                using (RegistryKey key =
                     Registry.LocalMachine.OpenSubKey(@"HARDWARE\DESCRIPTION\System\BIOS",
-                                                     RegistryKeyPermissionCheck.ReadSubTree);
-                // Throws if the key or value is missing, since OpenSubKey and GetValue then return
-                // null.
-                return key.GetValue("BIOSVersion").ToString();
+                                                     RegistryKeyPermissionCheck.ReadSubTree))
+                {
+                    // Throws if the key or value is missing, since OpenSubKey and GetValue then
+                    // return null.
+                    return key.GetValue("BIOSVersion").ToString();
+                }
             }
         }
 
@@ -52,6 +54,7 @@ namespace TweakAPI.Info
                 // The value is expected as month/day/year, for example "03/15/2019", which becomes
                 // year 2019, month 3, day 15.
                 string regValue = key.GetValue("BIOSReleaseDate").ToString();
+                key.Close();
                 DateTime date = new DateTime();
                 // An empty value leaves date at DateTime.MinValue, which is then formatted by the
                 // current culture.
@@ -70,10 +73,12 @@ namespace TweakAPI.Info
         {
             get
             {
-                RegistryKey key =
+                using (RegistryKey key =
                     Registry.LocalMachine.OpenSubKey(@"HARDWARE\DESCRIPTION\System\BIOS",
-                                                     RegistryKeyPermissionCheck.ReadSubTree);
-                return key.GetValue("BIOSVendor").ToString();
+                                                     RegistryKeyPermissionCheck.ReadSubTree))
+                {
+                    return key.GetValue("BIOSVendor").ToString();
+                }
             }
         }
 

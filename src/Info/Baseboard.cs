@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Management;
 
 namespace TweakAPI.Info
@@ -13,8 +14,8 @@ namespace TweakAPI.Info
         {
             var boards = new List<Baseboard>();
 
-            // Only searcher2 is queried here, so Win32_MotherboardDevice data never reaches these
-            // records.
+            // searcher2 gives the boards; the DeviceID of each comes from the Win32_MotherboardDevice
+            // instance at the same position in searcher1's results.
             foreach (ManagementObject obj in searcher2.Get())
             {
                 var board = new Baseboard();
@@ -28,7 +29,7 @@ namespace TweakAPI.Info
                 catch { }
                 try
                 {
-                    board.DeviceID = obj["DeviceID"].ToString();
+                    board.DeviceID = searcher1.Get().Cast<ManagementObject>().ElementAt(boards.Count)["DeviceID"].ToString();
                 }
                 catch { }
                 try
@@ -150,7 +151,7 @@ namespace TweakAPI.Info
         public int Width { get; set; }
 
         /// <summary>
-        /// searcher1 is assigned but never read in this type.
+        /// searcher1 gives each board's DeviceID, which Win32_BaseBoard does not have.
         /// </summary>
         private static ManagementObjectSearcher searcher1 = new ManagementObjectSearcher("root\\CIMV2",
                                 "SELECT * FROM Win32_MotherboardDevice");

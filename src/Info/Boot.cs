@@ -42,11 +42,14 @@ namespace TweakAPI.Info
         {
             get
             {
-                RegistryKey key =
+                using (RegistryKey key =
                     Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Control",
-                                                     RegistryKeyPermissionCheck.ReadSubTree);
-                // The key is opened fresh on every read and throws if SystemBootDevice is absent.
-                return key.GetValue("SystemBootDevice").ToString();
+                                                     RegistryKeyPermissionCheck.ReadSubTree))
+                {
+                    // The key is opened fresh on every read and throws if SystemBootDevice is
+                    // absent.
+                    return key.GetValue("SystemBootDevice").ToString();
+                }
             }
         }
 

@@ -12,8 +12,6 @@ namespace TweakAPI.Info
         public static List<string> EnumerateFonts()
         {
             List<string> fonts = new List<string>();
-            // The collection is never disposed here, so its resources stay held until
-            // finalization.
             InstalledFontCollection installedFonts = new InstalledFontCollection();
 
             foreach (var font in installedFonts.Families)
@@ -21,6 +19,7 @@ namespace TweakAPI.Info
                 fonts.Add(font.Name);
             }
 
+            installedFonts.Dispose();
             return fonts;
         }
     }

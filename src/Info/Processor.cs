@@ -12,28 +12,32 @@ namespace TweakAPI.Info
 			get {
 				// This reads only the first logical processor's key. A missing key or value throws
 				// a NullReferenceException here rather than returning null.
-				return Registry.LocalMachine.OpenSubKey("HARDWARE\\DESCRIPTION\\System\\CentralProcessor\\0", RegistryKeyPermissionCheck.ReadSubTree).GetValue("ProcessorNameString").ToString();
+				using (var key = Registry.LocalMachine.OpenSubKey("HARDWARE\\DESCRIPTION\\System\\CentralProcessor\\0", RegistryKeyPermissionCheck.ReadSubTree))
+					return key.GetValue("ProcessorNameString").ToString();
 			}
 		}
 
 		public static string ID {
 			get {
-				return Registry.LocalMachine.OpenSubKey("HARDWARE\\DESCRIPTION\\System\\CentralProcessor\\0", RegistryKeyPermissionCheck.ReadSubTree).GetValue("Identifier").ToString();
+				using (var key = Registry.LocalMachine.OpenSubKey("HARDWARE\\DESCRIPTION\\System\\CentralProcessor\\0", RegistryKeyPermissionCheck.ReadSubTree))
+					return key.GetValue("Identifier").ToString();
 			}
 		}
 
 		public static string VendorID {
 			get {
-				return Registry.LocalMachine.OpenSubKey("HARDWARE\\DESCRIPTION\\System\\CentralProcessor\\0", RegistryKeyPermissionCheck.ReadSubTree).GetValue("VendorIdentifier").ToString();
+				using (var key = Registry.LocalMachine.OpenSubKey("HARDWARE\\DESCRIPTION\\System\\CentralProcessor\\0", RegistryKeyPermissionCheck.ReadSubTree))
+					return key.GetValue("VendorIdentifier").ToString();
 			}
 		}
 
 		public static string ClockSpeed {
 			get {
-				string getspeed = Registry.LocalMachine.OpenSubKey("HARDWARE\\DESCRIPTION\\System\\CentralProcessor\\0", RegistryKeyPermissionCheck.ReadSubTree).GetValue("~MHz").ToString();
-				// Math.Round on a decimal uses banker's rounding and leaves no fractional digits,
-				// so 2500 MHz shows as "2 GHz" and 3500 MHz shows as "4 GHz".
-				return Math.Round(Convert.ToDecimal(getspeed) / 1000) + " GHz (" + getspeed + " MHz)";
+				string getspeed;
+				using (var key = Registry.LocalMachine.OpenSubKey("HARDWARE\\DESCRIPTION\\System\\CentralProcessor\\0", RegistryKeyPermissionCheck.ReadSubTree))
+					getspeed = key.GetValue("~MHz").ToString();
+				// The GHz figure keeps two decimals, so 2500 MHz shows as "2.5 GHz".
+				return Math.Round(Convert.ToDecimal(getspeed) / 1000, 2) + " GHz (" + getspeed + " MHz)";
 			}
 		}
 

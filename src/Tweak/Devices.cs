@@ -23,6 +23,10 @@
 					{
 						return false;
 					}
+					finally
+					{
+						Key.Close();
+					}
 
 					// Only 4 means letters first. Any other number, a missing value or a
 					// non-number reads as false.
@@ -36,6 +40,7 @@
 					RegistryKey Key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Explorer", RegistryKeyPermissionCheck.ReadWriteSubTree);
 					if (value) Key.SetValue("ShowDriveLetterFirst", 4, RegistryValueKind.DWord);
 					else Key.SetValue("ShowDriveLetterFirst", 0, RegistryValueKind.DWord);
+					Key.Close();
 				}
 			}
 			#endregion
@@ -47,7 +52,7 @@
 				{
 					int value = 0;
 
-					var Key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Policies", RegistryKeyPermissionCheck.ReadSubTree);
+					var Key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", RegistryKeyPermissionCheck.ReadSubTree);
 					if (Key == null) return true;
 
 					try
@@ -58,6 +63,10 @@
 					{
 						return true;
 					}
+					finally
+					{
+						Key.Close();
+					}
 
 					// This reads the reverse of the value's name: 0 means checks run and any other
 					// number means they are off. A missing key or value also reads as on.
@@ -67,10 +76,11 @@
 				}
 				set
 				{
-					RegistryKey Key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Policies", RegistryKeyPermissionCheck.ReadWriteSubTree);
+					RegistryKey Key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer", RegistryKeyPermissionCheck.ReadWriteSubTree);
 					// True writes 0 because a nonzero value turns the checks off.
 					if (value) Key.SetValue("NoLowDiskSpaceChecks", 0, RegistryValueKind.DWord);
 					else Key.SetValue("NoLowDiskSpaceChecks", 1, RegistryValueKind.DWord);
+					Key.Close();
 				}
 			}
 			#endregion

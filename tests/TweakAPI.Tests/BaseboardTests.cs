@@ -20,6 +20,7 @@ namespace TweakAPI.Tests
                 "PartNumber=X12",
                 "HostingBoard=False",
                 "Replaceable=False");
+            WmiRepository.Write("root/CIMV2", "Win32_MotherboardDevice", "DeviceID=Motherboard 1", "", "DeviceID=Motherboard 2");
 
             Baseboard[] boards = Baseboard.EnumerateBoards();
 
@@ -29,10 +30,12 @@ namespace TweakAPI.Tests
             Assert.Equal(1234, boards[0].PartNumber);
             Assert.True(boards[0].IsHostingBoard);
             Assert.True(boards[0].IsReplaceable);
+            Assert.Equal("Motherboard 1", boards[0].DeviceID);
             Assert.Equal("TB-2", boards[1].Product);
             Assert.Equal(0, boards[1].PartNumber);
             Assert.False(boards[1].IsHostingBoard);
             Assert.False(boards[1].IsReplaceable);
+            Assert.Equal("Motherboard 2", boards[1].DeviceID);
         }
     }
 }

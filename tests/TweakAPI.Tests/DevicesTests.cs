@@ -28,7 +28,7 @@ namespace TweakAPI.Tests
         [Fact]
         public void DiskSpaceCheckWritesTheInverseOfItsValue()
         {
-            using (var values = new RegistryValues(Registry.CurrentUser, @"Software\Microsoft\Windows\CurrentVersion\Policies"))
+            using (var values = new RegistryValues(Registry.CurrentUser, @"Software\Microsoft\Windows\CurrentVersion\Policies\Explorer"))
             {
                 values.Delete("NoLowDiskSpaceChecks");
                 Assert.True(Devices.DiskSpaceCheck);

@@ -20,7 +20,7 @@ namespace TweakAPI.Tests
                 Assert.Equal("Test CPU @ 2.90GHz", Processor.Name);
                 Assert.Equal("Intel64 Family 6 Model 158 Stepping 10", Processor.ID);
                 Assert.Equal("GenuineIntel", Processor.VendorID);
-                Assert.Equal("3 GHz (2900 MHz)", Processor.ClockSpeed);
+                Assert.Equal(2.9m + " GHz (2900 MHz)", Processor.ClockSpeed);
             }
         }
 

@@ -6,42 +6,56 @@ namespace TweakAPI.Tests
 {
     /// <summary>
     /// Creates a registry key for a test and deletes, on Dispose, every value the test set in it.
+    /// The key is opened anew for each step, as Mono's registry voids every open key of a path
+    /// once the library closes its own.
     /// </summary>
     public sealed class RegistryValues : IDisposable
     {
-        private readonly RegistryKey key;
+        private readonly RegistryKey root;
+        private readonly string path;
         private readonly List<string> names = new List<string>();
 
         public RegistryValues(RegistryKey root, string path)
         {
-            key = root.CreateSubKey(path);
+            this.root = root;
+            this.path = path;
         }
 
         public void Set(string name, object value, RegistryValueKind kind = RegistryValueKind.String)
         {
             names.Add(name);
-            key.SetValue(name, value, kind);
+            using (RegistryKey key = root.CreateSubKey(path))
+            {
+                key.SetValue(name, value, kind);
+            }
         }
 
         public object Get(string name)
         {
-            return key.GetValue(name);
+            using (RegistryKey key = root.CreateSubKey(path))
+            {
+                return key.GetValue(name);
+            }
         }
 
         public void Delete(string name)
         {
             names.Add(name);
-            key.DeleteValue(name, false);
+            using (RegistryKey key = root.CreateSubKey(path))
+            {
+                key.DeleteValue(name, false);
+            }
         }
 
         public void Dispose()
         {
-            foreach (string name in names)
+            using (RegistryKey key = root.CreateSubKey(path))
             {
-                key.DeleteValue(name, false);
+                foreach (string name in names)
+                {
+                    key.DeleteValue(name, false);
+                }
             }
-
-            key.Close();
         }
     }
 }
