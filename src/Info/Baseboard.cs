@@ -14,9 +14,10 @@ namespace TweakAPI.Info
         {
             var boards = new List<Baseboard>();
 
-            // searcher2 gives the boards; the DeviceID of each comes from the Win32_MotherboardDevice
-            // instance at the same position in searcher1's results.
-            foreach (ManagementObject obj in searcher2.Get())
+            // baseboardSearcher gives the boards; the DeviceID of each comes from the
+            // Win32_MotherboardDevice instance at the same position in motherboardDeviceSearcher's
+            // results.
+            foreach (ManagementObject obj in baseboardSearcher.Get())
             {
                 var board = new Baseboard();
 
@@ -29,7 +30,7 @@ namespace TweakAPI.Info
                 catch { }
                 try
                 {
-                    board.DeviceID = searcher1.Get().Cast<ManagementObject>().ElementAt(boards.Count)["DeviceID"].ToString();
+                    board.DeviceID = motherboardDeviceSearcher.Get().Cast<ManagementObject>().ElementAt(boards.Count)["DeviceID"].ToString();
                 }
                 catch { }
                 try
@@ -151,11 +152,12 @@ namespace TweakAPI.Info
         public int Width { get; set; }
 
         /// <summary>
-        /// searcher1 gives each board's DeviceID, which Win32_BaseBoard does not have.
+        /// motherboardDeviceSearcher gives each board's DeviceID, which Win32_BaseBoard does not
+        /// have.
         /// </summary>
-        private static ManagementObjectSearcher searcher1 = new ManagementObjectSearcher("root\\CIMV2",
+        private static ManagementObjectSearcher motherboardDeviceSearcher = new ManagementObjectSearcher("root\\CIMV2",
                                 "SELECT * FROM Win32_MotherboardDevice");
-        private static ManagementObjectSearcher searcher2 = new ManagementObjectSearcher("root\\CIMV2",
+        private static ManagementObjectSearcher baseboardSearcher = new ManagementObjectSearcher("root\\CIMV2",
                                 "SELECT * FROM Win32_BaseBoard");
     }
 }
