@@ -20,9 +20,9 @@ namespace TweakAPI.Info
 
                 // When several instances are returned, the last one's value wins; with none, null
                 // is returned.
-                foreach (ManagementObject share in searcher.Get())
+                foreach (ManagementObject bios in searcher.Get())
                 {
-                    obj = share["Name"].ToString();
+                    obj = bios["Name"].ToString();
                 }
 
                 return obj;
@@ -88,9 +88,9 @@ namespace TweakAPI.Info
             {
                 string obj = null;
 
-                foreach (ManagementObject share in searcher.Get())
+                foreach (ManagementObject bios in searcher.Get())
                 {
-                    obj = share["SerialNumber"].ToString();
+                    obj = bios["SerialNumber"].ToString();
                 }
 
                 return obj;
@@ -103,9 +103,9 @@ namespace TweakAPI.Info
             {
                 string obj = null;
 
-                foreach (ManagementObject share in searcher.Get())
+                foreach (ManagementObject bios in searcher.Get())
                 {
-                    obj = share["CurrentLanguage"].ToString();
+                    obj = bios["CurrentLanguage"].ToString();
                 }
 
                 return obj;
@@ -117,11 +117,11 @@ namespace TweakAPI.Info
             {
                 int obj = 0;
 
-                foreach (ManagementObject share in searcher.Get())
+                foreach (ManagementObject bios in searcher.Get())
                 {
                     // With no instance the default 0 is returned, which cannot be told apart from
                     // a reported zero.
-                    obj = Convert.ToInt32(share["InstallableLanguages"].ToString());
+                    obj = Convert.ToInt32(bios["InstallableLanguages"].ToString());
                 }
 
                 return obj;
@@ -133,11 +133,11 @@ namespace TweakAPI.Info
             {
                 string[] obj = null;
 
-                foreach (ManagementObject share in searcher.Get())
+                foreach (ManagementObject bios in searcher.Get())
                 {
                     // ListOfLanguages is a string array in WMI, so it is cast directly rather than
                     // converted through ToString.
-                    obj = (string[])share["ListOfLanguages"];
+                    obj = (string[])bios["ListOfLanguages"];
                 }
 
                 return obj;
@@ -150,9 +150,9 @@ namespace TweakAPI.Info
             {
                 bool obj = false;
 
-                foreach (ManagementObject share in searcher.Get())
+                foreach (ManagementObject bios in searcher.Get())
                 {
-                    obj = Convert.ToBoolean(share["PrimaryBIOS"].ToString());
+                    obj = Convert.ToBoolean(bios["PrimaryBIOS"].ToString());
                 }
 
                 return obj;
@@ -164,9 +164,9 @@ namespace TweakAPI.Info
             {
                 string obj = null;
 
-                foreach (ManagementObject share in searcher.Get())
+                foreach (ManagementObject bios in searcher.Get())
                 {
-                    obj = share["SMBIOSBIOSVersion"].ToString();
+                    obj = bios["SMBIOSBIOSVersion"].ToString();
                 }
 
                 return obj;
@@ -178,9 +178,9 @@ namespace TweakAPI.Info
             {
                 string obj = null;
 
-                foreach (ManagementObject share in searcher.Get())
+                foreach (ManagementObject bios in searcher.Get())
                 {
-                    obj = share["SoftwareElementID"].ToString();
+                    obj = bios["SoftwareElementID"].ToString();
                 }
 
                 return obj;
@@ -192,9 +192,9 @@ namespace TweakAPI.Info
             {
                 int obj = 0;
 
-                foreach (ManagementObject share in searcher.Get())
+                foreach (ManagementObject bios in searcher.Get())
                 {
-                    obj = Convert.ToInt32(share["TargetOperatingSystem"].ToString());
+                    obj = Convert.ToInt32(bios["TargetOperatingSystem"].ToString());
                 }
 
                 return obj;

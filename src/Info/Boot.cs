@@ -65,11 +65,11 @@ namespace TweakAPI.Info
             {
                 string obj = null;
 
-                foreach (ManagementObject share in searcher.Get())
+                foreach (ManagementObject configuration in searcher.Get())
                 {
                     // A null property on any instance makes ToString throw, which aborts the whole
                     // getter.
-                    obj = share["ConfigurationPath"].ToString();
+                    obj = configuration["ConfigurationPath"].ToString();
                 }
 
                 return obj;
@@ -82,9 +82,9 @@ namespace TweakAPI.Info
             {
                 string obj = null;
 
-                foreach (ManagementObject share in searcher.Get())
+                foreach (ManagementObject configuration in searcher.Get())
                 {
-                    obj = share["BootDirectory"].ToString();
+                    obj = configuration["BootDirectory"].ToString();
                 }
 
                 return obj;
@@ -97,9 +97,9 @@ namespace TweakAPI.Info
             {
                 string obj = null;
 
-                foreach (ManagementObject share in searcher.Get())
+                foreach (ManagementObject configuration in searcher.Get())
                 {
-                    obj = share["ScratchDirectory"].ToString();
+                    obj = configuration["ScratchDirectory"].ToString();
                 }
 
                 return obj;
@@ -112,9 +112,9 @@ namespace TweakAPI.Info
             {
                 string obj = null;
 
-                foreach (ManagementObject share in searcher.Get())
+                foreach (ManagementObject configuration in searcher.Get())
                 {
-                    obj = share["TempDirectory"].ToString();
+                    obj = configuration["TempDirectory"].ToString();
                 }
 
                 return obj;
