@@ -19,16 +19,14 @@ namespace TweakAPI.Info
                     RegistryKeyPermissionCheck.ReadSubTree);
 
             // OpenSubKey returns null when the key is absent, and then the list stays empty.
-            string[] subKeys = key?.GetValueNames();
-            string keyVals = "";
+            string[] valueNames = key?.GetValueNames();
 
-            if (subKeys != null)
+            if (valueNames != null)
             {
-                foreach (string subKey in subKeys)
+                foreach (string valueName in valueNames)
                 {
                     // Values with no data become the text "null" rather than being skipped.
-                    keyVals = key.GetValue(subKey, "null").ToString();
-                    codecs.Add(keyVals);
+                    codecs.Add(key.GetValue(valueName, "null").ToString());
                 }
             }
 
