@@ -52,7 +52,7 @@ namespace TweakAPI.Info
 				{
 					// int.Parse throws if the property is null, because calling ToString on it
 					// throws first.
-					result = int.Parse(((ManagementObject)obj)["AddressWidth"].ToString());
+					result = int.Parse(obj["AddressWidth"].ToString());
 				}
 				return result;
 			}
@@ -86,7 +86,7 @@ namespace TweakAPI.Info
 				string result = null;
 				foreach (var obj in searcher.Get())
 				{
-					result = ((ManagementObject)obj)["CpuStatus"].ToString();
+					result = obj["CpuStatus"].ToString();
 				}
 				return result;
 			}
@@ -98,7 +98,7 @@ namespace TweakAPI.Info
 				int result = 0;
 				foreach(var obj in searcher.Get())
 				{
-					result = Convert.ToInt32(((ManagementObject)obj)["ProcessorType"].ToString());
+					result = Convert.ToInt32(obj["ProcessorType"].ToString());
 				}
 				return result;
 			}
@@ -110,7 +110,7 @@ namespace TweakAPI.Info
 				int result = 0;
 				foreach(var obj in searcher.Get())
 				{
-					result = Convert.ToInt32(((ManagementObject)obj)["DataWidth"].ToString());
+					result = Convert.ToInt32(obj["DataWidth"].ToString());
 				}
 				return result;
 			}
@@ -122,7 +122,7 @@ namespace TweakAPI.Info
 				string result = null;
 				foreach(var obj in searcher.Get())
 				{
-					result = ((ManagementObject)obj)["DeviceID"].ToString();
+					result = obj["DeviceID"].ToString();
 				}
 				return result;
 			}
@@ -134,7 +134,7 @@ namespace TweakAPI.Info
 				string result = null;
 				foreach(var obj in searcher.Get())
 				{
-					result = ((ManagementObject)obj)["ExtClock"].ToString() + " MHz";
+					result = obj["ExtClock"].ToString() + " MHz";
 				}
 				return result;
 			}
@@ -146,7 +146,7 @@ namespace TweakAPI.Info
 				string result = null;
 				foreach(var obj in searcher.Get())
 				{
-					result = ((ManagementObject)obj)["Family"].ToString();
+					result = obj["Family"].ToString();
 				}
 				return result;
 			}
@@ -158,7 +158,7 @@ namespace TweakAPI.Info
 				string result = null;
 				foreach(var obj in searcher.Get())
 				{
-					result = ((ManagementObject)obj)["L2CacheSize"].ToString() + " KiB";
+					result = obj["L2CacheSize"].ToString() + " KiB";
 				}
 				return result;
 			}
@@ -170,7 +170,7 @@ namespace TweakAPI.Info
 				string result = null;
 				foreach(var obj in searcher.Get())
 				{
-					result = ((ManagementObject)obj)["L3CacheSize"].ToString() + " KiB";
+					result = obj["L3CacheSize"].ToString() + " KiB";
 				}
 				return result;
 			}
@@ -182,7 +182,7 @@ namespace TweakAPI.Info
 				int result = 0;
 				foreach(var obj in searcher.Get())
 				{
-					result = Convert.ToInt32(((ManagementObject)obj)["Level"].ToString());
+					result = Convert.ToInt32(obj["Level"].ToString());
 				}
 				return result;
 			}
@@ -194,7 +194,7 @@ namespace TweakAPI.Info
 				int result = 0;
 				foreach(var obj in searcher.Get())
 				{
-					result = Convert.ToInt32(((ManagementObject)obj)["LoadPercentage"].ToString());
+					result = Convert.ToInt32(obj["LoadPercentage"].ToString());
 				}
 				return result;
 			}
@@ -206,7 +206,7 @@ namespace TweakAPI.Info
 				int result = 0;
 				foreach(var obj in searcher.Get())
 				{
-					result = Convert.ToInt32(((ManagementObject)obj)["NumberOfCores"].ToString());
+					result = Convert.ToInt32(obj["NumberOfCores"].ToString());
 				}
 				return result;
 			}
@@ -229,7 +229,7 @@ namespace TweakAPI.Info
 				{
 					// Convert.ToBoolean on a string accepts only "True" or "False", ignoring case,
 					// so any other text throws a FormatException.
-					result = Convert.ToBoolean(((ManagementObject)obj)["PowerManagementSupported"].ToString());
+					result = Convert.ToBoolean(obj["PowerManagementSupported"].ToString());
 				}
 				return result;
 			}
@@ -241,7 +241,7 @@ namespace TweakAPI.Info
 				string result = null;
 				foreach(var obj in searcher.Get())
 				{
-					result = ((ManagementObject)obj)["Revision"].ToString();
+					result = obj["Revision"].ToString();
 				}
 				return result;
 			}
@@ -253,7 +253,7 @@ namespace TweakAPI.Info
 				string result = null;
 				foreach(var obj in searcher.Get())
 				{
-					result = ((ManagementObject)obj)["Role"].ToString();
+					result = obj["Role"].ToString();
 				}
 				return result;
 			}
@@ -265,7 +265,7 @@ namespace TweakAPI.Info
 				string result = null;
 				foreach(var obj in searcher.Get())
 				{
-					result = ((ManagementObject)obj)["SocketDesignation"].ToString();
+					result = obj["SocketDesignation"].ToString();
 				}
 				return result;
 			}
@@ -277,7 +277,7 @@ namespace TweakAPI.Info
 				string result = null;
 				foreach(var obj in searcher.Get())
 				{
-					result = ((ManagementObject)obj)["Stepping"].ToString();
+					result = obj["Stepping"].ToString();
 				}
 				return result;
 			}
@@ -289,7 +289,7 @@ namespace TweakAPI.Info
 				string result = null;
 				foreach(var obj in searcher.Get())
 				{
-					result = ((ManagementObject)obj)["SystemName"].ToString();
+					result = obj["SystemName"].ToString();
 				}
 				return result;
 			}
@@ -301,7 +301,7 @@ namespace TweakAPI.Info
 				string result = null;
 				foreach(var obj in searcher.Get())
 				{
-					result = ((ManagementObject)obj)["UniqueId"].ToString();
+					result = obj["UniqueId"].ToString();
 				}
 				return result;
 			}
@@ -313,7 +313,7 @@ namespace TweakAPI.Info
 				int result = 0;
 				foreach(var obj in searcher.Get())
 				{
-					result = Convert.ToInt32(((ManagementObject)obj)["UpgradeMethod"].ToString());
+					result = Convert.ToInt32(obj["UpgradeMethod"].ToString());
 				}
 				return result;
 			}
@@ -325,7 +325,7 @@ namespace TweakAPI.Info
 				bool result = false;
 				foreach(var obj in searcher.Get())
 				{
-					result = Convert.ToBoolean(((ManagementObject)obj)["VirtualizationFirmwareEnabled"].ToString());
+					result = Convert.ToBoolean(obj["VirtualizationFirmwareEnabled"].ToString());
 				}
 				return result;
 			}
@@ -337,7 +337,7 @@ namespace TweakAPI.Info
 				bool result = false;
 				foreach(var obj in searcher.Get())
 				{
-					result = Convert.ToBoolean(((ManagementObject)obj)["VMMonitorModeExtensions"].ToString());
+					result = Convert.ToBoolean(obj["VMMonitorModeExtensions"].ToString());
 				}
 				return result;
 			}
@@ -346,7 +346,7 @@ namespace TweakAPI.Info
 		public static string[] Temperature {
 			get
 			{
-				List<string> result = new List<string>() { };
+				List<string> result = new List<string>();
 				// This uses its own searcher on the root\WMI namespace. That class often needs
 				// elevation or ACPI support, which is why the read is wrapped in a try block.
 				ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\WMI", "SELECT * FROM MSAcpi_ThermalZoneTemperature");
@@ -357,11 +357,10 @@ namespace TweakAPI.Info
 						// MSAcpi_ThermalZoneTemperature reports tenths of a kelvin, so subtracting
 						// 2731.5 and dividing by 10 gives Celsius. Example: 3032 becomes (3032 -
 						// 2731.5) / 10 = 30.05 °C.
-						var temp = ((double.Parse(((ManagementObject)obj)["CurrentTemperature"].ToString()) - 2731.5) / 10);
+						var temp = (double.Parse(obj["CurrentTemperature"].ToString()) - 2731.5) / 10;
 						// Kelvin and Fahrenheit are derived from the Celsius value, so 30.05 °C
 						// gives 303.2 K and 86.09 °F. The numbers are not rounded.
-						var tempstr = (temp) + " °C (" + (temp + 273.15) + " K; " + ((temp * 1.8) + 32) + " °F)";
-						result.Add(tempstr);
+						result.Add(temp + " °C (" + (temp + 273.15) + " K; " + (temp * 1.8 + 32) + " °F)");
 					}
 				}
 
