@@ -1,4 +1,3 @@
-using TweakAPI.Helper;
 using Microsoft.Win32;
 using System.Management;
 using System.Windows.Forms;

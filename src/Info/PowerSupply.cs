@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using TweakAPI.Helper;
 using PowerLineStatus = TweakAPI.Helper.PowerLineStatus;
 
 namespace TweakAPI.Info

@@ -1,7 +1,6 @@
 	namespace TweakAPI.Tweak
 	{
 		using Microsoft.Win32;
-		using System.Management;
 
 		public static class Devices
 		{
